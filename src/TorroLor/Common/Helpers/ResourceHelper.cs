@@ -1,0 +1,39 @@
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace TorroLor.Common.Helpers
+{
+	public static class ResourceHelper
+	{
+		public static Bitmap GetBitmap(string name)
+		{
+			// Resource names here are matched by suffix, so the full namespace prefix narrows the
+			// match.
+			using (var strm = GetResourceStream("TorroLor.Common.Resources." + name))
+			{
+				if (strm != null)
+				{
+					return new Bitmap(strm);
+				}
+			}
+
+			return null;
+		}
+
+		/// <summary>
+		/// Reference the Assembly default namespace used in the Resource.
+		/// IE: old: "string.txt", Good: "Core.Resources.string.txt"
+		/// </summary>
+		public static System.IO.Stream GetResourceStream(string resourceName)
+		{
+			var ass = Assembly.GetExecutingAssembly();
+			var resources = ass.GetManifestResourceNames();
+			// First throws when no resource name ends with the given text; with several matches
+			// the first listed wins.
+			var resource = resources.First(x => x.EndsWith(resourceName));
+			return ass.GetManifestResourceStream(resource);
+		}
+	}
+}
