@@ -259,11 +259,11 @@ namespace TorroLor.Common
 		}
 
 		/// <summary>
-		/// None maps to "any"; other values are sent as their enum names.
+		/// AnyCPU maps to "any"; other values are sent as their enum names.
 		/// </summary>
 		private static string GetTargetCpuForJson(TargetCPU target)
 		{
-			if (target == TargetCPU.None)
+			if (target == TargetCPU.AnyCPU)
 			{
 				return "any";
 			}

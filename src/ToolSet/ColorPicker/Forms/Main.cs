@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
+using ToolSet.ColorPicker.Controllers;
 using ToolSet.ColorPicker.Extensions;
 using ToolSet.ColorPicker.Helpers;
 using ToolSet.ColorPicker.Properties;

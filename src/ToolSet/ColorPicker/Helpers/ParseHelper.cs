@@ -8,7 +8,7 @@ namespace ToolSet.ColorPicker.Helpers
         /// Returns 0 for any text that does not parse, so blank and bad input look the same as a
         /// real zero.
         /// </summary>
-        public static double ParseDouble(string text)
+        public static double ParseDouble(this string text)
         {
             if (!TryParse(text, out double result))
                 return 0;
@@ -38,7 +38,7 @@ namespace ToolSet.ColorPicker.Helpers
             return double.TryParse(input, NumberStyles.AllowLeadingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands | NumberStyles.AllowExponent | NumberStyles.AllowTrailingWhite, CultureInfo.InvariantCulture, out number);
         }
 
-        public static int ParseInt(string text)
+        public static int ParseInt(this string text)
         {
             if (!int.TryParse(text, out int result))
                 return 0;

@@ -12,7 +12,7 @@ namespace ToolSet.ColorPicker.Helpers
         /// Selects all on tab-in, and on the first click-up that made no selection; drag selections
         /// made by the first click are kept.
         /// </summary>
-        public static void WireSelectAllOnFocus(TextBox textBox)
+        public static void WireSelectAllOnFocus(this TextBox textBox)
         {
             bool isFocused = false;
             textBox.GotFocus += (sender, e) =>
