@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ToolSet.ColorPicker.Extensions;
 using ToolSet.ColorPicker.Forms;
 using TorroLor.Common;
 using Xunit;
@@ -27,7 +28,17 @@ namespace ColorPicker.Tests
 
         protected string SettingsText => File.ReadAllText(Path.Combine(_dataHome, "VB studio", "ColorPicker", "settings.ini"));
 
-        protected static GenericManager NewManager() => new GenericManager("en", "hu") { AppIcon = SystemIcons.Application };
+        /// <summary>
+        /// The hotkey's timer outlives a closed window, so sampling starts off: only the sampling
+        /// test turns it on.
+        /// </summary>
+        protected static GenericManager NewManager()
+        {
+            var manager = new GenericManager("en", "hu") { AppIcon = SystemIcons.Application };
+            if (manager.Config.ReadString("General", "ColorSampling", null) == null)
+                manager.Config.SetColorSampling(false);
+            return manager;
+        }
 
         /// <summary>
         /// Opens the main window as Program does, with a manager on the test's settings.
