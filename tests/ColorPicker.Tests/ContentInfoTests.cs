@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading.Tasks;
+using System.Threading;
 using ToolSet.ColorPicker.TorroLor.Common.Enums;
 using TorroLor.Common;
 using TorroLor.Common.Models;
@@ -28,7 +28,7 @@ namespace ColorPicker.Tests
             server.Prefixes.Add($"http://*:{port}/");
             server.Start();
             string requested = null;
-            var answer = Task.Run(() =>
+            var answer = new Thread(() =>
             {
                 var context = server.GetContext();
                 requested = context.Request.RawUrl;
@@ -36,15 +36,18 @@ namespace ColorPicker.Tests
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
             });
+            answer.Start();
 
             var proxy = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
             try
             {
+                // Under xunit's own synchronization context Mono's WebClient waits some 80 s to send.
+                SynchronizationContext.SetSynchronizationContext(null);
                 var manager = NewManager();
                 manager.WebContentID = "picker-id";
                 var content = manager.GetContentInfo();
-                answer.Wait();
+                answer.Join();
 
                 Assert.Equal($"http://vendor.example/{manager.Strings.LanguageCode}/api/v1/contents/picker-id?latest&platform=windows&cpu=any&local_version=1.1.0.0", requested);
                 Assert.Equal("apps/picker", content.PageLink);
