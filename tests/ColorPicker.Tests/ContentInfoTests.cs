@@ -42,8 +42,6 @@ namespace ColorPicker.Tests
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
             try
             {
-                // Under xunit's own synchronization context Mono's WebClient waits some 80 s to send.
-                SynchronizationContext.SetSynchronizationContext(null);
                 var manager = NewManager();
                 manager.WebContentID = "picker-id";
                 var content = manager.GetContentInfo();
