@@ -82,6 +82,8 @@ namespace ColorPicker.Tests
         {
             foreach (var form in Application.OpenForms.Cast<Form>().ToList())
                 form.Dispose();
+            if (Directory.Exists(_dataHome))
+                Directory.Delete(_dataHome, true);
         }
     }
 }
