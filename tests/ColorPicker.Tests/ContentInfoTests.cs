@@ -61,7 +61,7 @@ namespace ColorPicker.Tests
         [Fact]
         public void Validate_RejectsIncompleteAnswers()
         {
-            ApiContent Content(string md5 = "0123456789abcdef0123456789abcdef", int minor = 1) => new ApiContent
+            ApiContent Content(string md5 = "0123456789abcdef0123456789abcdef", int minor = 0) => new ApiContent
             {
                 PageLink = "apps/picker",
                 File = new ApiContentFile { Link = "f.zip", MD5 = md5, Size = 10, Version = new ApiContentVersion { Major = 1, Minor = minor } }
@@ -71,7 +71,7 @@ namespace ColorPicker.Tests
             Assert.Equal("Content definition from server is invalid.", Assert.Throws<ContentApiFormatException>(() => new ApiContent { File = Content().File }.Validate()).Message);
             Assert.Equal("File not found on server.", Assert.Throws<ContentApiFormatException>(() => new ApiContent { PageLink = "p" }.Validate()).Message);
             Assert.Equal("File definition from server is invalid.", Assert.Throws<ContentApiFormatException>(() => Content(md5: "abc").Validate()).Message);
-            Assert.Equal("File version definition from server is invalid.", Assert.Throws<ContentApiFormatException>(() => Content(minor: 0).Validate()).Message);
+            Assert.Equal("File version definition from server is invalid.", Assert.Throws<ContentApiFormatException>(() => Content(minor: -1).Validate()).Message);
         }
 
         [Theory]

@@ -154,6 +154,8 @@ namespace ColorPicker.Tests
             var form = Start();
             Find<TextBox>(form, "tbHex").Text = "336699";
             var border = Find<Label>(form, "lblBorder");
+            Raise(border, "OnDoubleClick", System.EventArgs.Empty);
+            Assert.Equal(Color.White.ToArgb(), border.BackColor.ToArgb());
 
             MenuItem(form, "tsmSetAlwaysOnTop").PerformClick();
             Assert.False(form.TopMost);

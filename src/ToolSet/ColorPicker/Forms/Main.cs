@@ -460,7 +460,7 @@ namespace ToolSet.ColorPicker.Forms
 		{
 			// Toggles between black and white; any other border colour goes to black.
 			this.SetBorderColor(
-				this.lblBorder.BackColor == Color.Black
+				ColorExtensions.IsColorEquals(this.lblBorder.BackColor, Color.Black)
 					? Color.White
 					: Color.Black
 			);

@@ -30,8 +30,7 @@ namespace TorroLor.Common.Models
 
 		public void Validate()
 		{
-			// Minor must be at least 1, so a 0 minor version is rejected.
-			if (Major < 0 || Minor < 1 || Build < 0 || Revision < 0)
+			if (Major < 0 || Minor < 0 || Build < 0 || Revision < 0)
 			{
 				throw new ContentApiFormatException("File version definition from server is invalid.");
 			}
