@@ -187,10 +187,18 @@ namespace ColorPicker.Tests
             history.DropDownItems[1].PerformClick();
             Assert.Equal("ff0000", Text(form, "tbHex"));
             Assert.Equal(new[] { "0000ff", "00ff00", "ff0000" }, MenuTexts(history));
+            // A colour taken back shows its own values, not those of its rounded RGB.
+            Find<TextBox>(form, "tbHslHue").Text = "15";
+            Find<TextBox>(form, "tbHslSat").Text = "33";
+            Find<TextBox>(form, "tbHslLit").Text = "10";
+            Raise(strip, "OnMouseDown", Mouse(5, 85));
+            Raise(strip, "OnMouseUp", Mouse(5, 85));
+            history.DropDownItems[0].PerformClick();
+            Assert.Equal("15", Text(form, "tbHslHue"));
             Close(form);
 
             form = Start();
-            Assert.Equal(new[] { "0000ff", "00ff00", "ff0000" }, MenuTexts(MenuItem(form, "tsmHistory")));
+            Assert.Equal(new[] { "111122", "221511", "ff0000", "0000ff", "00ff00" }, MenuTexts(MenuItem(form, "tsmHistory")));
         }
 
         [Fact]

@@ -115,6 +115,7 @@ namespace ToolSet.ColorPicker.Forms
 
 				this.changedFocus = false;
 				this._history.AddColor(this.SelectedColor); //Prevent changing the last (actual) color
+				this.Changing = true;
 				this.SelectedColor = e.Color;
 				this.FinishChange(Enums.InputType.None);
 				// Re-armed so the next typed edit pushes the colour just taken from the history.

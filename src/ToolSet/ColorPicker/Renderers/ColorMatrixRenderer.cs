@@ -215,12 +215,14 @@ namespace ToolSet.ColorPicker.Renderers {
 			if ( highlightSelection ) {
 				// A channel sum above 381 (average above 127) gets a black marker, darker colors a
 				// white one: (128, 128, 128) sums to 384, black.
-				var pen = new Pen( new SolidBrush( oColor.R + oColor.B + oColor.G > 381 ? Color.Black : Color.White) );
-				var location = GetColorLocation( channel, color );
-				var g = Graphics.FromImage( _buffer );
-				g.SmoothingMode = SmoothingMode.AntiAlias;
-				// A 10-pixel circle centred on the selected pixel.
-				g.DrawEllipse( pen, location.X - 5, location.Y - 5, 10, 10 );
+				using ( var brush = new SolidBrush( oColor.R + oColor.B + oColor.G > 381 ? Color.Black : Color.White) )
+				using ( var pen = new Pen( brush ) )
+				using ( var g = Graphics.FromImage( _buffer ) ) {
+					var location = GetColorLocation( channel, color );
+					g.SmoothingMode = SmoothingMode.AntiAlias;
+					// A 10-pixel circle centred on the selected pixel.
+					g.DrawEllipse( pen, location.X - 5, location.Y - 5, 10, 10 );
+				}
 			}
 
 			return _buffer;

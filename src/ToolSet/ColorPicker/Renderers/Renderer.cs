@@ -10,7 +10,7 @@ namespace ToolSet.ColorPicker.Renderers
         #region Fast calculation hue to RGB
 
         /// <summary>
-        /// Divides a 0..1530 hue, six sectors of 255, into sector units; 1530 / 42.5 = 36 is not a
+        /// Divides a 0..255 hue, six sectors of 42.5, into sector units; 255 / 42.5 = 6 is not a
         /// sector, so it falls to the default case.
         /// </summary>
         private const float div360b60for255 = 255.0f / 6.0f;
@@ -70,12 +70,12 @@ namespace ToolSet.ColorPicker.Renderers
         #region Hsv and Hsl to RGB
 
         /// <summary>
-        /// Hue here is on a 0..1530 scale, not degrees, and sat is 0..1 while bright is 0..255; the
+        /// Hue here is on a 0..255 scale, not degrees, and sat is 0..1 while bright is 0..255; the
         /// result channels come out on bright's scale.
         /// </summary>
         protected static unsafe void FastHsvToRgb(ColorRgb32* data, float hue, float sat, float bright)
         {
-            // For example, hue 382.5 divides to 1.5, giving sector 1 with fraction 0.5.
+            // For example, hue 63.75 divides to 1.5, giving sector 1 with fraction 0.5.
             hue /= div360b60for255;
 
             int hi = (int)hue;
@@ -117,7 +117,7 @@ namespace ToolSet.ColorPicker.Renderers
                     data->G = p;
                     data->B = (byte)(bright * (1 - sat * f));
                     break;
-                // Only reached when hue is 1530 or more, which acts as the end of sector 5.
+                // Only reached when hue is 255 or more, which acts as the end of sector 5.
                 default:
                     data->R = (byte)bright;
                     data->G = p;

@@ -10,12 +10,14 @@ namespace TorroLor.Common.Helpers
 		public static Bitmap GetBitmap(string name)
 		{
 			// Resource names here are matched by suffix, so the full namespace prefix narrows the
-			// match.
+			// match. A bitmap read from a stream needs that stream for its whole life, so a copy
+			// is returned and the stream is closed.
 			using (var strm = GetResourceStream("TorroLor.Common.Resources." + name))
 			{
 				if (strm != null)
 				{
-					return new Bitmap(strm);
+					using (var image = new Bitmap(strm))
+						return new Bitmap(image);
 				}
 			}
 

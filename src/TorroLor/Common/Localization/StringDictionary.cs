@@ -35,7 +35,11 @@ namespace TorroLor.Common.Localization
 				throw new Exception("Resource not found.");
 			}
 
-			var xml = XDocument.Load(resourceStream);
+			XDocument xml;
+			using (resourceStream)
+			{
+				xml = XDocument.Load(resourceStream);
+			}
 			DisplayName = xml.Root.Attribute("name").Value;
 			LanguageCode = languageCode;
 			_strings = new Dictionary<string, string>();
