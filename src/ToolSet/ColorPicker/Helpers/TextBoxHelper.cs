@@ -75,13 +75,13 @@ namespace ToolSet.ColorPicker.Helpers
             {
                 // Pasting is allowed only when the whole clipboard is digits; the paste itself is
                 // left to the text box.
-                if (e.KeyChar == (char)22) //ctrl+v
+                if (e.KeyChar == Enums.KeyChars.Paste)
                 {
                     string clipboard = Clipboard.GetData(DataFormats.Text) as string;
                     if (clipboard == null || !clipboard.IsIntegerNumber())
                         e.Handled = true;
                 }
-                else if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)3 && e.KeyChar != (char)8
+                else if (!char.IsDigit(e.KeyChar) && e.KeyChar != Enums.KeyChars.Copy && e.KeyChar != Enums.KeyChars.Backspace
                 && e.KeyChar != Enums.KeyChars.SelectAll)
                     e.Handled = true;
 
@@ -96,13 +96,13 @@ namespace ToolSet.ColorPicker.Helpers
                 if (e.KeyChar == ',')
                     e.KeyChar = '.';
 
-                if (e.KeyChar == (char)22) //ctrl+v
+                if (e.KeyChar == Enums.KeyChars.Paste)
                 {
                     string clipboard = Clipboard.GetData(DataFormats.Text) as string;
                     if (clipboard == null || !clipboard.IsDecimalNumber())
                         e.Handled = true;
                 }
-                else if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)3 && e.KeyChar != (char)8
+                else if (!char.IsDigit(e.KeyChar) && e.KeyChar != Enums.KeyChars.Copy && e.KeyChar != Enums.KeyChars.Backspace
                     && e.KeyChar != Enums.KeyChars.SelectAll && e.KeyChar != '.')
                     e.Handled = true;
 
@@ -112,7 +112,7 @@ namespace ToolSet.ColorPicker.Helpers
 
             public static void HexKeyPress(object sender, KeyPressEventArgs e)
             {
-                if (e.KeyChar == (char)22) //ctrl+v
+                if (e.KeyChar == Enums.KeyChars.Paste)
                 {
                     // Hex paste is always handled here, so a leading "#" can be dropped and the
                     // length checked before inserting.
@@ -134,7 +134,7 @@ namespace ToolSet.ColorPicker.Helpers
                 }
                 else
                 {
-                    if (!e.KeyChar.IsHex() && e.KeyChar != (char)3 && e.KeyChar != (char)8
+                    if (!e.KeyChar.IsHex() && e.KeyChar != Enums.KeyChars.Copy && e.KeyChar != Enums.KeyChars.Backspace
                         && e.KeyChar != Enums.KeyChars.SelectAll)
                         e.Handled = true;
                 }
