@@ -54,13 +54,13 @@ namespace ToolSet.ColorPicker.Structs {
 		{
 			this = default;
 			try {
-				string[] sp = serialized.Split( SerialSeparator );
-				if ( sp.Length != 4 || !string.Equals( sp[0], "hsl", StringComparison.OrdinalIgnoreCase ) )
+				string[] parts = serialized.Split( SerialSeparator );
+				if ( parts.Length != 4 || !string.Equals( parts[0], "hsl", StringComparison.OrdinalIgnoreCase ) )
 					throw new Exception( "Invalid serial format." );
 
-				Hue = double.Parse( sp[1], CultureInfo.InvariantCulture );
-				Saturation = double.Parse( sp[2], CultureInfo.InvariantCulture );
-				Lightness = double.Parse( sp[3], CultureInfo.InvariantCulture );
+				Hue = double.Parse( parts[1], CultureInfo.InvariantCulture );
+				Saturation = double.Parse( parts[2], CultureInfo.InvariantCulture );
+				Lightness = double.Parse( parts[3], CultureInfo.InvariantCulture );
 			} catch ( Exception ) {
 				Hue = 0;
 				Saturation = 1;
@@ -86,9 +86,9 @@ namespace ToolSet.ColorPicker.Structs {
 			if ( _lightness < 0.5 )
 				return new ColorHsv( _hue, 2.0 - 2.0 / ( 1.0 + _saturation ), _lightness + _saturation * _lightness );
 
-			// lsl is at least 0.5 here, so the next division never divides by zero.
-			double lsl = _lightness + _saturation * ( 1.0 - _lightness );
-			return new ColorHsv( _hue, 2.0 - 2.0 * _lightness / lsl, lsl );
+			// value is at least 0.5 here, so the next division never divides by zero.
+			double value = _lightness + _saturation * ( 1.0 - _lightness );
+			return new ColorHsv( _hue, 2.0 - 2.0 * _lightness / value, value );
 		}
 
 		public Color ToColor()

@@ -53,13 +53,13 @@ namespace ToolSet.ColorPicker.Structs {
 		{
 			this = default;
 			try {
-				string[] sp = serialized.Split( SerialSeparator );
-				if ( sp.Length != 4 || !string.Equals( sp[0], "hsv", StringComparison.OrdinalIgnoreCase ) )
+				string[] parts = serialized.Split( SerialSeparator );
+				if ( parts.Length != 4 || !string.Equals( parts[0], "hsv", StringComparison.OrdinalIgnoreCase ) )
 					throw new Exception( "Invalid serial format." );
 
-				Hue = double.Parse( sp[1], CultureInfo.InvariantCulture );
-				Saturation = double.Parse( sp[2], CultureInfo.InvariantCulture );
-				Value = double.Parse( sp[3], CultureInfo.InvariantCulture );
+				Hue = double.Parse( parts[1], CultureInfo.InvariantCulture );
+				Saturation = double.Parse( parts[2], CultureInfo.InvariantCulture );
+				Value = double.Parse( parts[3], CultureInfo.InvariantCulture );
 			} catch ( Exception ) {
 				Hue = 0;
 				Saturation = 1;
@@ -78,45 +78,45 @@ namespace ToolSet.ColorPicker.Structs {
 		{
 			// Chroma is V*S, h picks one of six 60-degree sectors and m lifts all channels.
 			// Example: hue 120, S 1, V 1 gives h 2, sector h < 3, result (0, 255, 0).
-			double cva = _value * _saturation;
+			double chroma = _value * _saturation;
 			double h = _hue / 60;
-			double x = cva * ( 1 - Math.Abs( h % 2 - 1 ) );
-			double m = _value - cva;
+			double x = chroma * ( 1 - Math.Abs( h % 2 - 1 ) );
+			double m = _value - chroma;
 
 			if ( h < 1 )
 				return new ColorRgb32(
-					( cva + m ) * 255,
+					( chroma + m ) * 255,
 					( x + m ) * 255,
 					( m ) * 255
 				);
 			if ( h < 2 )
 				return new ColorRgb32(
 					( x + m ) * 255,
-					( cva + m ) * 255,
+					( chroma + m ) * 255,
 					( m ) * 255
 				);
 			if ( h < 3 )
 				return new ColorRgb32(
 					( m ) * 255,
-					( cva + m ) * 255,
+					( chroma + m ) * 255,
 					( x + m ) * 255
 				);
 			if ( h < 4 )
 				return new ColorRgb32(
 					( m ) * 255,
 					( x + m ) * 255,
-					( cva + m ) * 255
+					( chroma + m ) * 255
 				);
 			if ( h < 5 )
 				return new ColorRgb32(
 					( x + m ) * 255,
 					( m ) * 255,
-					( cva + m ) * 255
+					( chroma + m ) * 255
 				);
 			// h equals 6 only for hue 360, which comes out as red like hue 0.
 			if ( h <= 6 )
 				return new ColorRgb32(
-					( cva + m ) * 255,
+					( chroma + m ) * 255,
 					( m ) * 255,
 					( x + m ) * 255
 				);

@@ -102,7 +102,7 @@ namespace ToolSet.ColorPicker.Structs {
 
 		public ColorHsv ToHsv()
 		{
-			const int O360 = 360;
+			const int FullCircle = 360;
 			double R = this.R, G = this.G, B = this.B;
 			double max = Max3( R, G, B );
 			double min = Min3( R, G, B );
@@ -147,7 +147,7 @@ namespace ToolSet.ColorPicker.Structs {
 				if ( G > 0 )
 					h = 60 * ( G / R );
 				else
-					h = O360 + -60 * ( B / R );
+					h = FullCircle + -60 * ( B / R );
 			} else if ( max == G ) {
 				if ( R > 0 )
 					h = 120 - ( R / G ) * 60;
@@ -161,7 +161,7 @@ namespace ToolSet.ColorPicker.Structs {
 			}
 
 			// Pure red (255, 0, 0) gets 360 in the branch above; this turns it into 0.
-			h = ( h + O360 ) % 360;
+			h = ( h + FullCircle ) % FullCircle;
 
 			return new ColorHsv( h, s, v );
 		}
