@@ -100,24 +100,24 @@ namespace ToolSet.ColorPicker.Renderers {
 
 		public unsafe Bitmap GetBitmap( VerticalChannel channel, ColorHsl color, bool highlightSelection )
 		{
-			// oColor supplies the fixed RGB channel and picks the marker contrast.
-			var oColor = color.ToRgb32();
+			// rgb supplies the fixed RGB channel and picks the marker contrast.
+			var rgb = color.ToRgb32();
 			var hsv = color.ToHsv();
 
 			using ( var fastBmp = new FastBitmapRgb32( _buffer ) ) {
-				// p is 65536 pixels. The index packs column in its low 8 bits and row in the high
-				// 8: index 513 is column 1, row 2, so yy is 253. This relies on rows being exactly
-				// 1024 bytes, with no gap between them.
-				const int p = 256 * 256;
+				// The index packs column in its low 8 bits and row in the high 8: index 513 is
+				// column 1, row 2, so y is 253. This relies on rows being exactly 1024 bytes, with
+				// no gap between them.
+				const int pixelCount = 256 * 256;
 				var data = fastBmp.DataPointer;
 				switch ( channel ) {
 					case VerticalChannel.HsvHue: {
-						// Hue goes in on the 0..255 scale, like xx in the hue-on-x cases.
+						// Hue goes in on the 0..255 scale, like x in the hue-on-x cases.
 						float hue = ( float ) hsv.Hue / 360 * 255;
-						for ( int x = 0 ; x < p ; x++ ) {
-							int xx = x & 0xff;
-							int yy = 255 - ( x >> 8 );
-							FastHsvToRgb( data, hue, xx / 255f, yy );
+						for ( int i = 0 ; i < pixelCount ; i++ ) {
+							int x = i & 0xff;
+							int y = 255 - ( i >> 8 );
+							FastHsvToRgb( data, hue, x / 255f, y );
 							data++;
 						}
 
@@ -125,10 +125,10 @@ namespace ToolSet.ColorPicker.Renderers {
 					}
 					case VerticalChannel.HsvSaturation: {
 						float sat = ( float ) hsv.Saturation;
-						for ( int x = 0 ; x < p ; x++ ) {
-							int xx = x & 0xff;
-							int yy = 255 - ( x >> 8 );
-							FastHsvToRgb( data, xx, sat, yy );
+						for ( int i = 0 ; i < pixelCount ; i++ ) {
+							int x = i & 0xff;
+							int y = 255 - ( i >> 8 );
+							FastHsvToRgb( data, x, sat, y );
 							data++;
 						}
 
@@ -136,10 +136,10 @@ namespace ToolSet.ColorPicker.Renderers {
 					}
 					case VerticalChannel.HsvValue: {
 						float val = ( float ) hsv.Value * 255;
-						for ( int x = 0 ; x < p ; x++ ) {
-							int xx = x & 0xff;
-							int yy = 255 - ( x >> 8 );
-							FastHsvToRgb( data, xx, yy / 255f, val );
+						for ( int i = 0 ; i < pixelCount ; i++ ) {
+							int x = i & 0xff;
+							int y = 255 - ( i >> 8 );
+							FastHsvToRgb( data, x, y / 255f, val );
 							data++;
 						}
 
@@ -148,10 +148,10 @@ namespace ToolSet.ColorPicker.Renderers {
 
 					case VerticalChannel.HslHue: {
 						float hue = ( float ) color.Hue / 360 * 255;
-						for ( int x = 0 ; x < p ; x++ ) {
-							int xx = x & 0xff;
-							int yy = 255 - ( x >> 8 );
-							FastHslToRgb( data, hue, xx / 255f, yy );
+						for ( int i = 0 ; i < pixelCount ; i++ ) {
+							int x = i & 0xff;
+							int y = 255 - ( i >> 8 );
+							FastHslToRgb( data, hue, x / 255f, y );
 							data++;
 						}
 
@@ -159,10 +159,10 @@ namespace ToolSet.ColorPicker.Renderers {
 					}
 					case VerticalChannel.HslSaturation: {
 						float sat = ( float ) color.Saturation;
-						for ( int x = 0 ; x < p ; x++ ) {
-							int xx = x & 0xff;
-							int yy = 255 - ( x >> 8 );
-							FastHslToRgb( data, xx, sat, yy );
+						for ( int i = 0 ; i < pixelCount ; i++ ) {
+							int x = i & 0xff;
+							int y = 255 - ( i >> 8 );
+							FastHslToRgb( data, x, sat, y );
 							data++;
 						}
 
@@ -170,10 +170,10 @@ namespace ToolSet.ColorPicker.Renderers {
 					}
 					case VerticalChannel.HslLightness: {
 						float lig = ( float ) color.Lightness * 255;
-						for ( int x = 0 ; x < p ; x++ ) {
-							int xx = x & 0xff;
-							int yy = 255 - ( x >> 8 );
-							FastHslToRgb( data, xx, yy / 255f, lig );
+						for ( int i = 0 ; i < pixelCount ; i++ ) {
+							int x = i & 0xff;
+							int y = 255 - ( i >> 8 );
+							FastHslToRgb( data, x, y / 255f, lig );
 							data++;
 						}
 
@@ -181,28 +181,28 @@ namespace ToolSet.ColorPicker.Renderers {
 					}
 
 					case VerticalChannel.Red:
-						for ( int x = 0 ; x < p ; x++ ) {
-							data->R = oColor.R;
-							data->G = ( byte ) ( 255 - ( x >> 8 ) );
-							data->B = ( byte ) ( x & 0xff );
+						for ( int i = 0 ; i < pixelCount ; i++ ) {
+							data->R = rgb.R;
+							data->G = ( byte ) ( 255 - ( i >> 8 ) );
+							data->B = ( byte ) ( i & 0xff );
 							data++;
 						}
 
 						break;
 					case VerticalChannel.Green:
-						for ( int x = 0 ; x < p ; x++ ) {
-							data->R = ( byte ) ( 255 - ( x >> 8 ) );
-							data->G = oColor.G;
-							data->B = ( byte ) ( x & 0xff );
+						for ( int i = 0 ; i < pixelCount ; i++ ) {
+							data->R = ( byte ) ( 255 - ( i >> 8 ) );
+							data->G = rgb.G;
+							data->B = ( byte ) ( i & 0xff );
 							data++;
 						}
 
 						break;
 					case VerticalChannel.Blue:
-						for ( int x = 0 ; x < p ; x++ ) {
-							data->R = ( byte ) ( x & 0xff );
-							data->G = ( byte ) ( 255 - ( x >> 8 ) );
-							data->B = oColor.B;
+						for ( int i = 0 ; i < pixelCount ; i++ ) {
+							data->R = ( byte ) ( i & 0xff );
+							data->G = ( byte ) ( 255 - ( i >> 8 ) );
+							data->B = rgb.B;
 							data++;
 						}
 
@@ -215,7 +215,7 @@ namespace ToolSet.ColorPicker.Renderers {
 			if ( highlightSelection ) {
 				// A channel sum above 381 (average above 127) gets a black marker, darker colors a
 				// white one: (128, 128, 128) sums to 384, black.
-				using ( var brush = new SolidBrush( oColor.R + oColor.B + oColor.G > 381 ? Color.Black : Color.White) )
+				using ( var brush = new SolidBrush( rgb.R + rgb.B + rgb.G > 381 ? Color.Black : Color.White) )
 				using ( var pen = new Pen( brush ) )
 				using ( var g = Graphics.FromImage( _buffer ) ) {
 					var location = GetColorLocation( channel, color );

@@ -10,9 +10,9 @@ namespace ToolSet.ColorPicker.Renderers {
 	/// </summary>
 	public class ColorVerticalRenderer : Renderer {
 		/// <summary>
-		/// conv256to360 turns 255 into 360; conv360to256 turns 180 degrees into 128.
+		/// conv255to360 turns 255 into 360; conv360to256 turns 180 degrees into 128.
 		/// </summary>
-		private const float conv256to360 = 360f / 255;
+		private const float conv255to360 = 360f / 255;
 		private const float conv360to256 = 256f / 360;
 
 		public ColorVerticalRenderer()
@@ -97,7 +97,7 @@ namespace ToolSet.ColorPicker.Renderers {
 					case VerticalChannel.HslHue:
 						// render hues
 						for ( int y = 255 ; y >= 0 ; y-- ) {
-							FastHueToRgb( data, y * conv256to360 );
+							FastHueToRgb( data, y * conv255to360 );
 							data++;
 						}
 

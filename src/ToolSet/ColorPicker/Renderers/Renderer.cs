@@ -13,7 +13,7 @@ namespace ToolSet.ColorPicker.Renderers
         /// Divides a 0..255 hue, six sectors of 42.5, into sector units; 255 / 42.5 = 6 is not a
         /// sector, so it falls to the default case.
         /// </summary>
-        private const float div360b60for255 = 255.0f / 6.0f;
+        private const float HueSectorWidth = 255.0f / 6.0f;
 
         /// <summary>
         /// Hue is in degrees, 0..360; each 60-degree sector ramps one channel between 0 and 255
@@ -76,7 +76,7 @@ namespace ToolSet.ColorPicker.Renderers
         protected static unsafe void FastHsvToRgb(ColorRgb32* data, float hue, float sat, float bright)
         {
             // For example, hue 63.75 divides to 1.5, giving sector 1 with fraction 0.5.
-            hue /= div360b60for255;
+            hue /= HueSectorWidth;
 
             int hi = (int)hue;
             float f = hue - hi;
@@ -127,63 +127,62 @@ namespace ToolSet.ColorPicker.Renderers
         }
 
         /// <summary>
-        /// Same hue scale as FastHsvToRgb; lit is 0..255 and sat is 0..1. tmp is the chroma and lmt
-        /// the smallest channel.
+        /// Same hue scale as FastHsvToRgb; lit is 0..255 and sat is 0..1.
         /// </summary>
         protected static unsafe void FastHslToRgb(ColorRgb32* data, float hue, float sat, float lit)
         {
-            hue /= div360b60for255;
+            hue /= HueSectorWidth;
 
             int hi = (int)hue;
 
-            float tmp;
+            float chroma;
             // Distance of lightness from mid-grey; chroma shrinks toward both black and white. Lit
-            // 63.75 gives fmid -127.5 and, at sat 1, tmp 127.5.
+            // 63.75 gives fmid -127.5 and, at sat 1, chroma 127.5.
             float fmid = 2f * lit - 255f;
             if (fmid < 0)
-                tmp = (255f + fmid) * sat;
+                chroma = (255f + fmid) * sat;
             else
-                tmp = (255f - fmid) * sat;
+                chroma = (255f - fmid) * sat;
             // Centering the chroma on lit keeps the average of the largest and smallest channel
             // equal to lit.
-            float lmt = lit - tmp * 0.5f;
+            float lowest = lit - chroma * 0.5f;
 
             switch (hi)
             {
                 case 0:
-                    data->R = (byte)(tmp + lmt);
-                    data->G = (byte)(tmp * hue + lmt);
-                    data->B = (byte)lmt;
+                    data->R = (byte)(chroma + lowest);
+                    data->G = (byte)(chroma * hue + lowest);
+                    data->B = (byte)lowest;
                     break;
                 case 1:
-                    data->R = (byte)(tmp * (2f - hue) + lmt);
-                    data->G = (byte)(tmp + lmt);
-                    data->B = (byte)lmt;
+                    data->R = (byte)(chroma * (2f - hue) + lowest);
+                    data->G = (byte)(chroma + lowest);
+                    data->B = (byte)lowest;
                     break;
                 case 2:
-                    data->R = (byte)lmt;
-                    data->G = (byte)(tmp + lmt);
-                    data->B = (byte)(tmp * (hue - 2) + lmt);
+                    data->R = (byte)lowest;
+                    data->G = (byte)(chroma + lowest);
+                    data->B = (byte)(chroma * (hue - 2) + lowest);
                     break;
                 case 3:
-                    data->R = (byte)lmt;
-                    data->G = (byte)(tmp * (4f - hue) + lmt);
-                    data->B = (byte)(tmp + lmt);
+                    data->R = (byte)lowest;
+                    data->G = (byte)(chroma * (4f - hue) + lowest);
+                    data->B = (byte)(chroma + lowest);
                     break;
                 case 4:
-                    data->R = (byte)(tmp * (hue - 4) + lmt);
-                    data->G = (byte)lmt;
-                    data->B = (byte)(tmp + lmt);
+                    data->R = (byte)(chroma * (hue - 4) + lowest);
+                    data->G = (byte)lowest;
+                    data->B = (byte)(chroma + lowest);
                     break;
                 case 5:
-                    data->R = (byte)(tmp + lmt);
-                    data->G = (byte)lmt;
-                    data->B = (byte)(tmp * (6f - hue) + lmt);
+                    data->R = (byte)(chroma + lowest);
+                    data->G = (byte)lowest;
+                    data->B = (byte)(chroma * (6f - hue) + lowest);
                     break;
                 default:
-                    data->R = (byte)(tmp + lmt);
-                    data->G = (byte)lmt;
-                    data->B = (byte)lmt;
+                    data->R = (byte)(chroma + lowest);
+                    data->G = (byte)lowest;
+                    data->B = (byte)lowest;
                     break;
             }
         }
