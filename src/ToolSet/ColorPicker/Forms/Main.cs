@@ -583,9 +583,9 @@ namespace ToolSet.ColorPicker.Forms
 		private void SetInputRgbDecimal(ColorRgb32 color)
 		{
 			//Save 3 decimal points
-			this.DecRedInput.Text = Math.Round((double) color.R / 255d, 3).ToString(CultureInfo.InvariantCulture);
-			this.DecGreInput.Text = Math.Round((double) color.G / 255d, 3).ToString(CultureInfo.InvariantCulture);
-			this.DecBluInput.Text = Math.Round((double) color.B / 255d, 3).ToString(CultureInfo.InvariantCulture);
+			this.DecRedInput.Text = Math.Round(color.R / 255d, 3).ToString(CultureInfo.InvariantCulture);
+			this.DecGreInput.Text = Math.Round(color.G / 255d, 3).ToString(CultureInfo.InvariantCulture);
+			this.DecBluInput.Text = Math.Round(color.B / 255d, 3).ToString(CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>Set resources what depends on flag (_manager.Strings)</summary>
@@ -611,11 +611,11 @@ namespace ToolSet.ColorPicker.Forms
 
 		private void tsmEnableSampling_Click(object sender, EventArgs e)
 		{
-			var sm = (ToolStripMenuItem) sender;
+			var menuItem = (ToolStripMenuItem) sender;
 
-			sm.Checked = !sm.Checked;
+			menuItem.Checked = !menuItem.Checked;
 			this.lblHint.Enabled = this.tsmEnableSampling.Checked;
-			this._hotkey.Enabled = sm.Checked;
+			this._hotkey.Enabled = menuItem.Checked;
 		}
 
 		private void tsmSetAlwaysOnTop_Click(object sender, EventArgs e)
@@ -819,8 +819,8 @@ namespace ToolSet.ColorPicker.Forms
 			bool pbEnabled = !this.MouseDownMatrix;
 			if(this.SamplingTimer.Enabled)
 			{
-				var cP = this.pbMatrix.PointToClient(Cursor.Position);
-				if(0 <= cP.X && cP.X < 256 && 0 <= cP.Y && cP.Y < 256)
+				var cursorPoint = this.pbMatrix.PointToClient(Cursor.Position);
+				if(0 <= cursorPoint.X && cursorPoint.X < 256 && 0 <= cursorPoint.Y && cursorPoint.Y < 256)
 					pbEnabled = false;
 			}
 
@@ -837,49 +837,49 @@ namespace ToolSet.ColorPicker.Forms
 			// This is the arrow offset from the top of the strip. The strip runs from 255 at the
 			// top to 0 at the bottom, so the value is inverted. Example: HSL hue 180 gives 255 -
 			// Math.Round(127.5) = 255 - 128 = 127.
-			int l = 0;
+			int offset = 0;
 			switch(this.SelectedChannel)
 			{
 				case Enums.VerticalChannel.HsvHue:
-					l = 255 - (int)Math.Round(this.SelectedColor.ToHsv().Hue / 360d * 255d);
+					offset = 255 - (int)Math.Round(this.SelectedColor.ToHsv().Hue / 360d * 255d);
 					break;
 
 				case Enums.VerticalChannel.HsvSaturation:
-					l = 255 - (int)Math.Round(this.SelectedColor.ToHsv().Saturation * 255d);
+					offset = 255 - (int)Math.Round(this.SelectedColor.ToHsv().Saturation * 255d);
 					break;
 
 				case Enums.VerticalChannel.HsvValue:
-					l = 255 - (int)Math.Round(this.SelectedColor.ToHsv().Value * 255d);
+					offset = 255 - (int)Math.Round(this.SelectedColor.ToHsv().Value * 255d);
 					break;
 
 				case Enums.VerticalChannel.HslHue:
-					l = 255 - (int)Math.Round(this.SelectedColor.Hue / 360d * 255d);
+					offset = 255 - (int)Math.Round(this.SelectedColor.Hue / 360d * 255d);
 					break;
 
 				case Enums.VerticalChannel.HslSaturation:
-					l = 255 - (int)Math.Round(this.SelectedColor.Saturation * 255d);
+					offset = 255 - (int)Math.Round(this.SelectedColor.Saturation * 255d);
 					break;
 
 				case Enums.VerticalChannel.HslLightness:
-					l = 255 - (int)Math.Round(this.SelectedColor.Lightness * 255d);
+					offset = 255 - (int)Math.Round(this.SelectedColor.Lightness * 255d);
 					break;
 
 				case Enums.VerticalChannel.Red:
-					l = 255 - this.SelectedColor.ToRgb32().R;
+					offset = 255 - this.SelectedColor.ToRgb32().R;
 					break;
 
 				case Enums.VerticalChannel.Green:
-					l = 255 - this.SelectedColor.ToRgb32().G;
+					offset = 255 - this.SelectedColor.ToRgb32().G;
 					break;
 
 				case Enums.VerticalChannel.Blue:
-					l = 255 - this.SelectedColor.ToRgb32().B;
+					offset = 255 - this.SelectedColor.ToRgb32().B;
 					break;
 			}
 
 			// pbVertical is 260 high for a 256-pixel strip, so MarginSmallSize skips the border.
 			// The -4 centres the 9-pixel arrow image on the row.
-			this.pbArrowLeft.Top = this.pbVertical.Top + MarginSmallSize + l - 4;
+			this.pbArrowLeft.Top = this.pbVertical.Top + MarginSmallSize + offset - 4;
 			this.pbArrowRight.Top = this.pbArrowLeft.Top;
 		}
 
