@@ -73,7 +73,7 @@ namespace TorroLor.Common
 			linkLabelStorePage.Text = manager.Strings["mgrAboutAppWebpage"];
 			labelDevelopers.Text = string.Join(", ", manager.Developers.Select(n => n.ToString(manager.Strings.LanguageCode)));
 			labelCopyright.Text = "VB studio © " + manager.AppReleaseYear;
-			linkLabelDevWebsite.Text = "http://vendor.example/";
+			linkLabelDevWebsite.Text = GenericManager.Domain;
 			buttonOK.Text = "OK";
 
 			// Width is at least 300, widened for the title plus the 72-pixel left margin, and for
@@ -189,7 +189,7 @@ namespace TorroLor.Common
 					if (MessageBox.Show(manager.Strings["mgrAboutVer" + versionStatus],
 						manager.Strings["mgrAboutNewVersion"], MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
 					{
-						Process.Start("http://vendor.example/" + apiResponse.PageLink);
+						Process.Start(GenericManager.Domain + apiResponse.PageLink);
 					}
 					return;
 			}
@@ -203,12 +203,12 @@ namespace TorroLor.Common
 				return;
 			}
 
-			Process.Start("http://vendor.example/" + apiResponse.PageLink);
+			Process.Start(GenericManager.Domain + apiResponse.PageLink);
 		}
 
 		private static void ButtonClick_VisitDeveloperSite()
 		{
-			Process.Start("http://vendor.example/");
+			Process.Start(GenericManager.Domain);
 		}
 
 		/// <summary>

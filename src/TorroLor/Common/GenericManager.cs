@@ -158,7 +158,7 @@ namespace TorroLor.Common
 
 			this.menuAbout = new ToolStripMenuItem("About");
 			this.menuAbout.Name = "msAbout";
-			this.menuAbout.Click += (s, args) => AboutDialog.Show((Form)target.Parent, this);
+			this.menuAbout.Click += (s, args) => AboutDialog.Show(target.Parent, this);
 			target.Items.Add(this.menuAbout);
 		}
 

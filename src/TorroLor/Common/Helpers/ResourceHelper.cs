@@ -12,11 +12,11 @@ namespace TorroLor.Common.Helpers
 			// Resource names here are matched by suffix, so the full namespace prefix narrows the
 			// match. A bitmap read from a stream needs that stream for its whole life, so a copy
 			// is returned and the stream is closed.
-			using (var strm = GetResourceStream("TorroLor.Common.Resources." + name))
+			using (var stream = GetResourceStream("TorroLor.Common.Resources." + name))
 			{
-				if (strm != null)
+				if (stream != null)
 				{
-					using (var image = new Bitmap(strm))
+					using (var image = new Bitmap(stream))
 						return new Bitmap(image);
 				}
 			}
@@ -30,12 +30,12 @@ namespace TorroLor.Common.Helpers
 		/// </summary>
 		public static System.IO.Stream GetResourceStream(string resourceName)
 		{
-			var ass = Assembly.GetExecutingAssembly();
-			var resources = ass.GetManifestResourceNames();
+			var assembly = Assembly.GetExecutingAssembly();
+			var resources = assembly.GetManifestResourceNames();
 			// First throws when no resource name ends with the given text; with several matches
 			// the first listed wins.
 			var resource = resources.First(x => x.EndsWith(resourceName));
-			return ass.GetManifestResourceStream(resource);
+			return assembly.GetManifestResourceStream(resource);
 		}
 	}
 }

@@ -44,11 +44,11 @@ namespace TorroLor.Common.Localization
 			LanguageCode = languageCode;
 			_strings = new Dictionary<string, string>();
 
-			foreach (var xe in xml.Root.Nodes().OfType<XElement>())
+			foreach (var element in xml.Root.Nodes().OfType<XElement>())
 			{
-				var key = xe.Attribute("name").Value;
+				var key = element.Attribute("name").Value;
 				// Literal "\n" sequences in the XML become real line breaks.
-				var value = xe.Value.Replace("\\n", "\n");
+				var value = element.Value.Replace("\\n", "\n");
 				_strings.Add(key, value);
 			}
 		}
