@@ -12,7 +12,7 @@ namespace ToolSet.ColorPicker.Forms
     {
         private readonly CopyFormats _copyFormats;
         private readonly ContextMenu _substituteContextMenu;
-        private readonly ColorHsl DefaultHsl = new ColorHsl(220, 0.75, 0.5);
+        private readonly ColorHsl PreviewColor = new ColorHsl(220, 0.75, 0.5);
         private bool _lockList;
         private System.ComponentModel.IContainer components;
 
@@ -167,7 +167,7 @@ namespace ToolSet.ColorPicker.Forms
             // Cancel button, does not undo them.
             _copyFormats.Items[lbFormats.SelectedIndex].Format = format;
             // Previews use a fixed sample colour. Label text treats & as a mnemonic prefix.
-            lblPreviewDisp.Text = _copyFormats.FormatColor(format, DefaultHsl).EscapeAmpersand();
+            lblPreviewDisp.Text = _copyFormats.FormatColor(format, PreviewColor).EscapeAmpersand();
 
             _lockList = false;
         }
